@@ -89,9 +89,6 @@ namespace SubnetPing
             this.Controls.Add(this.entryBox);
             this.Controls.Add(this.buttons);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
         }
 

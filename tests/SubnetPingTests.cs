@@ -41,6 +41,21 @@ namespace SubnetPing.Tests
         }
 
         /// <summary>
+        /// Runs test with a Main window loaded, on a thread of its own.
+        /// </summary>
+        private static void InMain(Action<Main> test)
+        {
+            OnOwnThread(() =>
+            {
+                using (Main main = new Main())
+                {
+                    main.Show();
+                    test(main);
+                }
+            });
+        }
+
+        /// <summary>
         /// Handles the window messages until done holds, or for at most the given seconds.
         /// </summary>
         private static void Until(Func<bool> done, int seconds = 30)
@@ -101,36 +116,28 @@ namespace SubnetPing.Tests
         [Fact]
         public void InterfaceItemScansItsSubnet()
         {
-            OnOwnThread(() =>
+            InMain(main =>
             {
-                using (Main main = new Main())
-                {
-                    main.Show();
-                    Menu(main, "Scan Interface", "IPv4 Subnet Ping", "10.77.0.1").PerformClick();
-                    SubnetScanV4 scan = (SubnetScanV4)main.Scanner.Single();
-                    Assert.Same(main, scan.MdiParent);
-                    Assert.StartsWith("10.77.0.0/24", scan.Text);
-                    ListView rows = Scanned(scan);
-                    Assert.Equal(254, rows.Items.Count);
-                    Assert.Equal(new[] { "Online", "Online", "Offline" }, new[] { "10.77.0.1", "10.77.0.5", "10.77.0.7" }.Select(ip => Cell(rows, ip, 1)));
-                }
+                Menu(main, "Scan Interface", "IPv4 Subnet Ping", "10.77.0.1").PerformClick();
+                SubnetScanV4 scan = (SubnetScanV4)main.Scanner.Single();
+                Assert.Same(main, scan.MdiParent);
+                Assert.StartsWith("10.77.0.0/24", scan.Text);
+                ListView rows = Scanned(scan);
+                Assert.Equal(254, rows.Items.Count);
+                Assert.Equal(new[] { "Online", "Online", "Offline" }, new[] { "10.77.0.1", "10.77.0.5", "10.77.0.7" }.Select(ip => Cell(rows, ip, 1)));
             });
         }
 
         [Fact]
         public void RemoteIPv6SubnetScansItsRange()
         {
-            OnOwnThread(() =>
+            InMain(main =>
             {
-                using (Main main = new Main())
-                {
-                    main.Show();
-                    SubnetScanV6 scan = new SubnetScanV6("fd77::1", 64, 128, 2000, false) { MdiParent = main };
-                    scan.Show();
-                    ListView rows = Scanned(scan);
-                    Assert.Equal("fd77::ff", rows.Items[254].Text);
-                    Assert.Equal(new[] { "Online", "Online", "Offline" }, new[] { "fd77::1", "fd77::5", "fd77::7" }.Select(ip => Cell(rows, ip, 1)));
-                }
+                SubnetScanV6 scan = new SubnetScanV6("fd77::1", 64, 128, 2000, false) { MdiParent = main };
+                scan.Show();
+                ListView rows = Scanned(scan);
+                Assert.Equal("fd77::ff", rows.Items[254].Text);
+                Assert.Equal(new[] { "Online", "Online", "Offline" }, new[] { "fd77::1", "fd77::5", "fd77::7" }.Select(ip => Cell(rows, ip, 1)));
             });
         }
 
@@ -184,75 +191,63 @@ namespace SubnetPing.Tests
         [Fact]
         public void TraceEndsAtTheTargetOrSaysWhyNot()
         {
-            OnOwnThread(() =>
+            InMain(main =>
             {
-                using (Main main = new Main())
-                {
-                    main.Show();
-                    Assert.Equal(new[] { "1", "10.77.0.5", "Success" }, Trace(main, new TraceV4("10.77.0.5")));
-                    Assert.Equal(new[] { "1", "fd77::5", "Success" }, Trace(main, new TraceV6("fd77::5")));
-                    Assert.Equal(new[] { "1", "127.0.0.1", "Success" }, Trace(main, new TraceV6("localhost")));
-                    string[] error = Trace(main, new TraceV6("no-such-host.invalid"));
-                    Assert.Equal("*", error[1]);
-                    Assert.StartsWith("no-such-host.invalid: ", error[2]);
-                }
+                Assert.Equal(new[] { "1", "10.77.0.5", "Success" }, Trace(main, new TraceV4("10.77.0.5")));
+                Assert.Equal(new[] { "1", "fd77::5", "Success" }, Trace(main, new TraceV6("fd77::5")));
+                Assert.Equal(new[] { "1", "127.0.0.1", "Success" }, Trace(main, new TraceV6("localhost")));
+                string[] error = Trace(main, new TraceV6("no-such-host.invalid"));
+                Assert.Equal("*", error[1]);
+                Assert.StartsWith("no-such-host.invalid: ", error[2]);
             });
         }
 
         [Fact]
         public void BetaSnmpDetectionDescribesTheOnlineHosts()
         {
-            OnOwnThread(() =>
+            InMain(main =>
             {
-                using (Main main = new Main())
-                {
-                    main.Show();
-                    Menu(main, "Scan Interface", "IPv4 Subnet Ping", "10.77.0.1").PerformClick();
-                    ListView rows = Scanned(main.Scanner[0]);
-                    ToolStripItem button = main.Scanner[0].Controls.OfType<ToolStrip>().Single().Items[0];
-                    ToolStripMenuItem beta = (ToolStripMenuItem)Menu(main, "Help", "Enable BETA Features", "SNMP device detection");
-                    Assert.False(button.Available);
-                    beta.PerformClick();
-                    Assert.True(beta.Checked && button.Available);
-                    beta.PerformClick();
-                    Assert.False(beta.Checked || button.Available);
-                    beta.PerformClick();
-                    button.PerformClick();
-                    Until(() => Cell(rows, "10.77.0.5", 2) != "");
-                    Until(() => false, 3);
-                    Assert.Equal("SubnetPing test agent", Cell(rows, "10.77.0.5", 2));
-                    Assert.Equal("", Cell(rows, "10.77.0.1", 2));
-                    Menu(main, "Scan Interface", "IPv4 Subnet Ping", "10.77.0.5").PerformClick();
-                    Assert.True(main.Scanner[1].Controls.OfType<ToolStrip>().Single().Items[0].Available);
-                }
+                Menu(main, "Scan Interface", "IPv4 Subnet Ping", "10.77.0.1").PerformClick();
+                ListView rows = Scanned(main.Scanner[0]);
+                ToolStripItem button = main.Scanner[0].Controls.OfType<ToolStrip>().Single().Items[0];
+                ToolStripMenuItem beta = (ToolStripMenuItem)Menu(main, "Help", "Enable BETA Features", "SNMP device detection");
+                Assert.False(button.Available);
+                beta.PerformClick();
+                Assert.True(beta.Checked && button.Available);
+                beta.PerformClick();
+                Assert.False(beta.Checked || button.Available);
+                beta.PerformClick();
+                button.PerformClick();
+                Until(() => Cell(rows, "10.77.0.5", 2) != "");
+                Until(() => false, 3);
+                Assert.Equal("SubnetPing test agent", Cell(rows, "10.77.0.5", 2));
+                Assert.Equal("", Cell(rows, "10.77.0.1", 2));
+                Menu(main, "Scan Interface", "IPv4 Subnet Ping", "10.77.0.5").PerformClick();
+                Assert.True(main.Scanner[1].Controls.OfType<ToolStrip>().Single().Items[0].Available);
             });
         }
 
         [Fact]
         public void HelpMenuOpensEulaHelpAndAbout()
         {
-            OnOwnThread(() =>
+            InMain(main =>
             {
-                using (Main main = new Main())
+                List<string> shown = new List<string>();
+                EventHandler idle = (sender, e) =>
                 {
-                    main.Show();
-                    List<string> shown = new List<string>();
-                    EventHandler idle = (sender, e) =>
+                    foreach (Eula dialog in Application.OpenForms.OfType<Eula>().ToArray())
                     {
-                        foreach (Eula dialog in Application.OpenForms.OfType<Eula>().ToArray())
-                        {
-                            shown.Add(dialog.Text + ": " + dialog.Controls.OfType<TextBox>().Single().Text);
-                            dialog.Close();
-                        }
-                    };
-                    Application.Idle += idle;
-                    foreach (string item in new[] { "End User License Agreement (EULA)", "How to use this Software (Help)", "About this Software (Build)" })
-                        Menu(main, "Help", item).PerformClick();
-                    Application.Idle -= idle;
-                    Assert.StartsWith("End User License Agreement: SubnetPing is provided as is, without warranty", shown[0]);
-                    Assert.StartsWith("How to use this Software: Scan Interface > IPv4 Subnet Ping", shown[1]);
-                    Assert.Equal("About this Software: SubnetPing\r\nVersion " + typeof(Main).Assembly.GetName().Version, shown[2]);
-                }
+                        shown.Add(dialog.Text + ": " + dialog.Controls.OfType<TextBox>().Single().Text);
+                        dialog.Close();
+                    }
+                };
+                Application.Idle += idle;
+                foreach (string item in new[] { "End User License Agreement (EULA)", "How to use this Software (Help)", "About this Software (Build)" })
+                    Menu(main, "Help", item).PerformClick();
+                Application.Idle -= idle;
+                Assert.StartsWith("End User License Agreement: SubnetPing is provided as is, without warranty", shown[0]);
+                Assert.StartsWith("How to use this Software: Scan Interface > IPv4 Subnet Ping", shown[1]);
+                Assert.Equal("About this Software: SubnetPing\r\nVersion " + typeof(Main).Assembly.GetName().Version, shown[2]);
             });
         }
     }
