@@ -177,7 +177,8 @@ namespace SubnetPing.Tests
         }
 
         /// <summary>
-        /// Opens the trace in main as Main does; returns its first row's hop, address and status.
+        /// Opens the trace in main as Main does; it must end with one row, whose hop, address and
+        /// status this returns.
         /// </summary>
         private static string[] Trace(Main main, TraceV4 trace)
         {
@@ -185,7 +186,9 @@ namespace SubnetPing.Tests
             trace.Show();
             ListView hops = trace.Controls.OfType<ListView>().Single();
             Until(() => hops.Items.Count > 0);
-            return new[] { hops.Items[0].Text, hops.Items[0].SubItems[1].Text, hops.Items[0].SubItems[3].Text };
+            Until(() => false, 1);
+            ListViewItem hop = Assert.Single(hops.Items.Cast<ListViewItem>());
+            return new[] { hop.Text, hop.SubItems[1].Text, hop.SubItems[3].Text };
         }
 
         [Fact]
