@@ -67,6 +67,7 @@ namespace SubnetPing
             }
             catch (Exception)
             {
+                // a ping that throws counts as offline
             }
             this.Post(new Main.ClientCallback(ShowStatus), ip, online);
         }
