@@ -115,6 +115,7 @@ namespace SubnetPing
 
             // add form to runtime instance array to handle Beta toolstrip manipulation
             Scanner = Extensions.AddItemToArray(Scanner, scanner);
+            scanner.FormClosed += (closed, args) => Scanner = Array.FindAll(Scanner, form => form != closed);
             return;
         }
 
@@ -136,6 +137,7 @@ namespace SubnetPing
 
             // add form to runtime instance array to handle Beta toolstrip manipulation
             Scanner = Extensions.AddItemToArray(Scanner, scanner);
+            scanner.FormClosed += (closed, args) => Scanner = Array.FindAll(Scanner, form => form != closed);
             return;
         }
 
@@ -220,6 +222,7 @@ namespace SubnetPing
 
                 // add form to runtime instance array to handle Beta toolstrip manipulation
                 Scanner = Extensions.AddItemToArray(Scanner, scanner);
+                scanner.FormClosed += (closed, args) => Scanner = Array.FindAll(Scanner, form => form != closed);
             }
 
         }
@@ -301,6 +304,7 @@ namespace SubnetPing
 
                 // add form to runtime instance array to handle Beta toolstrip manipulation
                 Scanner = Extensions.AddItemToArray(Scanner, scanner);
+                scanner.FormClosed += (closed, args) => Scanner = Array.FindAll(Scanner, form => form != closed);
             }
 
         }
