@@ -41,7 +41,7 @@ namespace SubnetPing
         private void Main_Load(object sender, EventArgs e)
         {
 
-            int rbcounter = 1;
+            int interfaceCounter = 1;
 
 
             foreach (var i in host.AddressList)
@@ -52,11 +52,11 @@ namespace SubnetPing
                     ToolStripMenuItem item = new ToolStripMenuItem(i.ToString());
                     item.Click += interfaceIPv4SubnetToolStripMenuItem_Click;
                     item.AutoToolTip = true;
-                    item.ToolTipText = "#" + rbcounter + " Scan " + (i.ToString()).Substring(0, (i.ToString()).LastIndexOf(".")) + ".0/24";
+                    item.ToolTipText = "#" + interfaceCounter + " Scan " + (i.ToString()).Substring(0, (i.ToString()).LastIndexOf(".")) + ".0/24";
                     // Items are appended after the designer-built entries, so local interfaces
                     // appear below the custom subnet entry and its separator.
                     iPv4ToolStripMenuItem.DropDownItems.Add(item);
-                    rbcounter++;
+                    interfaceCounter++;
                 }
             }
 
@@ -75,7 +75,7 @@ namespace SubnetPing
                         item.Visible = true;
                         item.ToolTipText = "#" + i.ScopeId + " Scan " + i.ToString();
                         iPv6ToolStripMenuItem.DropDownItems.Add(item);
-                        rbcounter++;
+                        interfaceCounter++;
                     }
                 }
             }
@@ -161,8 +161,8 @@ namespace SubnetPing
 
         private void helpToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            using (Help helpxbox = new Help())
-                    helpxbox.ShowDialog();
+            using (Help helpbox = new Help())
+                    helpbox.ShowDialog();
         }
 
         private void enableSNMPDeviceDetectionToolStripMenuItem_Click(object sender, EventArgs e)
