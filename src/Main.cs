@@ -52,7 +52,7 @@ namespace SubnetPing
                     ToolStripMenuItem item = new ToolStripMenuItem(i.ToString());
                     item.Click += interfaceIPv4SubnetToolStripMenuItem_Click;
                     item.AutoToolTip = true;
-                    item.ToolTipText = "#" + interfaceCounter + " Scan " + (i.ToString()).Substring(0, (i.ToString()).LastIndexOf(".")) + ".0/24";
+                    item.ToolTipText = "#" + interfaceCounter + " Scan " + i.ToString().Substring(0, i.ToString().LastIndexOf(".")) + ".0/24";
                     // Items are appended after the designer-built entries, so local interfaces
                     // appear below the custom subnet entry and its separator.
                     iPv4ToolStripMenuItem.DropDownItems.Add(item);
@@ -82,8 +82,7 @@ namespace SubnetPing
 
             // This runs after the interface items are built, so Quit is always the last entry of
             // the Scan Interface menu.
-            ToolStripSeparator stripSeperator1 = new ToolStripSeparator();
-            interfaceToolStripMenuItem.DropDownItems.Add(stripSeperator1);
+            interfaceToolStripMenuItem.DropDownItems.Add(new ToolStripSeparator());
 
             ToolStripItem quittsi = new ToolStripMenuItem("Quit");
             quittsi.Click += QuitMenuItem_Click;
